@@ -85,7 +85,7 @@ public static class SceneBuilder
         field.prefabSouth = Prefab(new GameObject("End South"));
 
         FootballerManager footballers = new GameObject("FootballerManager").AddComponent<FootballerManager>();
-        footballers.zStart = 12;
+        footballers.zStart = 10;
         footballers.zLimit = 4;
         footballers.laneOffsetX = LaneOffsetX;
         footballers.spawnFreq = 1;
@@ -100,7 +100,7 @@ public static class SceneBuilder
         marchers.rowSpacing = 2;
         marchers.rowOffsetX = LaneOffsetX;
         marchers.marcherSpacing = 1;
-        marchers.rowsInFirstRound = 6;
+        marchers.rowsInFirstRound = 10;
         marchers.rowsAddedPerRound = 2;
         marchers.farthestZLimit = 14;
         Material[] materials = { new Material { name = "blue" }, new Material { name = "white" }, new Material { name = "flag" } };
@@ -110,7 +110,7 @@ public static class SceneBuilder
         MusicNoteManager notes = new GameObject("MusicNoteManager").AddComponent<MusicNoteManager>();
         notes.nextSpawnTimeLow = 1;
         notes.nextSpawnTimeHigh = 3;
-        notes.spawnDist = 10;
+        notes.spawnDist = 6;
         notes.marcherRowSpacing = 2;
         notes.laneOffsetX = LaneOffsetX;
         notes.noteOffsetY = 0.5f;
@@ -197,7 +197,9 @@ public static class SceneBuilder
     private static Transform FieldRow(string rowType)
     {
         GameObject g = new GameObject("Field " + rowType);
-        g.AddComponent<Row>().rowType = rowType;
+        Row row = g.AddComponent<Row>();
+        row.rowType = rowType;
+        row.isAlive = true;
         return Prefab(g);
     }
 
@@ -221,7 +223,9 @@ public static class SceneBuilder
     private static Transform MarcherRow(string rowType, Material[] materials)
     {
         GameObject row = new GameObject("Row " + rowType);
-        row.AddComponent<MarcherRow>().rowType = rowType;
+        MarcherRow script = row.AddComponent<MarcherRow>();
+        script.rowType = rowType;
+        script.isAlive = true;
         for (int i = 0; i < 2; i++)
         {
             GameObject m = new GameObject("Marcher");

@@ -87,6 +87,11 @@ namespace UnityEngine
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            // As the editor serializes a script's public strings: empty, never null.
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType == typeof(string)))
+            {
+                f.SetValue(c, f.GetValue(c) ?? string.Empty);
+            }
             components.Add(c);
             return c;
         }

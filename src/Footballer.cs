@@ -42,6 +42,7 @@ public class Footballer : MonoBehaviour {
 		// clip.
 		if (footballerType == "snowman"){
 			speedZ = 0.0f;
+			vel = new Vector3(0, 0, 0);
 		}
 		else{
 			// speedZ and vel.z are drawn apart, and movement elsewhere reads only vel.

@@ -1,0 +1,216 @@
+// Drives the scene that example/ builds, through the start's own commands, from clean statics.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+    public readonly string prefs;
+
+    public Play(int seed = 1, RuntimePlatform platform = RuntimePlatform.LinuxPlayer, string prefsFile = null)
+    {
+        foreach (Type t in typeof(MasterManager).Assembly.GetTypes())
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly)
+                {
+                    f.SetValue(null, null);
+                }
+            }
+        }
+        prefs = prefsFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        SceneBuilder.Build(platform, prefs, seed);
+        Engine.Frame();
+    }
+
+    /// <summary>
+    /// Menu, Play, whistle and (the first time) how-to-play, up to the run.
+    /// </summary>
+    public Play StartRun()
+    {
+        Do("wait 1.5", "click Play");
+        Until(() => MasterManager.mode == "howToPlayRun" || MasterManager.mode == "run", 6);
+        if (MasterManager.mode == "howToPlayRun")
+        {
+            Do("press Jump");
+        }
+        Assert.Equal("run", MasterManager.mode);
+        return this;
+    }
+
+    public Play Do(params string[] commands)
+    {
+        foreach (string c in commands)
+        {
+            Assert.Null(Program.Run(c));
+        }
+        return this;
+    }
+
+    public string Screen
+    {
+        get { return Program.Show(Engine.screen); }
+    }
+
+    public List<string> Reports
+    {
+        get { return Engine.reports; }
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds, failing after the given seconds.
+    /// </summary>
+    public void Until(Func<bool> condition, float seconds)
+    {
+        Assert.True(Wait(condition, seconds), "not reached; mode " + MasterManager.mode + "\n" + Screen);
+    }
+
+    public bool Wait(Func<bool> condition, float seconds)
+    {
+        for (int i = 0; i < seconds * 30 && !condition(); i++)
+        {
+            Engine.Frame();
+        }
+        return condition();
+    }
+
+    /// <summary>
+    /// Plays the run as a player would until the condition holds: steps into a free lane when a
+    /// footballer comes at the runner, jumps when it can't, and otherwise heads for the lane that
+    /// target names, if any.
+    /// </summary>
+    public void Dodge(Func<bool> condition, float seconds, Func<int> target = null)
+    {
+        Assert.True(Drive(condition, seconds, target), "not reached; mode " + MasterManager.mode + "\n" + Screen);
+    }
+
+    public bool Drive(Func<bool> condition, float seconds, Func<int> target = null)
+    {
+        for (int i = 0; i < seconds * 30 && !condition(); i++)
+        {
+            int lane = DrumMajorRun.currentLane;
+            int goal = target == null ? -1 : target();
+            if (MasterManager.mode == "run" && DrumMajorRun.behavior == "running" && lane == DrumMajorRun.nextLane)
+            {
+                if (!DrumMajorRun.hasBoost && Threat(lane, 0.8f))
+                {
+                    if (lane > 0 && !Threat(lane - 1, 1.2f))
+                    {
+                        Engine.Press(KeyCode.LeftArrow);
+                    }
+                    else if (lane < 13 && !Threat(lane + 1, 1.2f))
+                    {
+                        Engine.Press(KeyCode.RightArrow);
+                    }
+                    else if (Threat(lane, 0.3f))
+                    {
+                        Engine.Press(KeyCode.UpArrow);
+                    }
+                }
+                else if (goal >= 0 && goal != lane && (DrumMajorRun.hasBoost || !Threat(lane + Math.Sign(goal - lane), 1.2f)))
+                {
+                    Engine.Press(goal < lane ? KeyCode.LeftArrow : KeyCode.RightArrow);
+                }
+            }
+            Engine.Frame();
+        }
+        return condition();
+    }
+
+    /// <summary>
+    /// Plays seeds 1, 2, ... until one reaches what the test needs.
+    /// </summary>
+    public static Play Seeking(Func<Play, bool> reach)
+    {
+        for (int seed = 1; seed <= 12; seed++)
+        {
+            Play p = new Play(seed);
+            if (reach(p))
+            {
+                return p;
+            }
+        }
+        Assert.Fail("no seed reached it");
+        return null;
+    }
+
+    /// <summary>
+    /// The components of that type on the scene's active objects.
+    /// </summary>
+    public static List<T> All<T>() where T : Component
+    {
+        List<GameObject> objects = (List<GameObject>)typeof(Engine).GetField("objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        return objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).Where(c => c != null).ToList();
+    }
+
+    public static T Find<T>() where T : Component
+    {
+        return All<T>().First();
+    }
+
+    public static DrumMajorRun Runner
+    {
+        get { return Camera.main.transform.parent.GetComponent<DrumMajorRun>(); }
+    }
+
+    public static int LaneOf(Transform t)
+    {
+        return (int)Math.Round(t.position.x - SceneBuilder.LaneOffsetX);
+    }
+
+    /// <summary>
+    /// The lane of the nearest live music note ahead that stands in a lane, or -1.
+    /// </summary>
+    public static int NoteLane()
+    {
+        List<Transform> notes = (List<Transform>)typeof(MusicNoteManager).GetField("notes", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        float z = Runner.transform.position.z;
+        Transform next = notes.Where(n => n.GetComponent<MusicNote>().isAlive && n.position.z > z + 0.5f && Math.Abs(n.position.x - SceneBuilder.LaneOffsetX - LaneOf(n)) < 0.1f)
+            .OrderBy(n => n.position.z).FirstOrDefault();
+        return next == null ? -1 : LaneOf(next);
+    }
+
+    /// <summary>
+    /// The lane of the nearest footballer (or snowman) ahead, or -1.
+    /// </summary>
+    public static int FootballerLane()
+    {
+        float z = Runner.transform.position.z;
+        Transform next = FootballerManager.footballers.Where(t => t.GetComponent<Footballer>().isAlive && !t.GetComponent<Footballer>().wasHit && t.position.z > z + 0.3f)
+            .OrderBy(t => t.position.z).FirstOrDefault();
+        return next == null ? -1 : LaneOf(next);
+    }
+
+    /// <summary>
+    /// Heads for notes, and while boosted for the nearest footballer.
+    /// </summary>
+    public static int Charge()
+    {
+        return DrumMajorRun.hasBoost ? FootballerLane() : NoteLane();
+    }
+
+    /// <summary>
+    /// Whether a footballer in the lane reaches the runner within the given seconds.
+    /// </summary>
+    public static bool Threat(int lane, float seconds)
+    {
+        Vector3 dm = Runner.transform.position;
+        foreach (Transform t in FootballerManager.footballers)
+        {
+            Footballer f = t.GetComponent<Footballer>();
+            float gap = t.position.z - dm.z;
+            if (f.isAlive && !f.wasHit && LaneOf(t) == lane && gap > -0.5f && gap / (Runner.vel.z + f.vel.z) < seconds)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}

@@ -14,7 +14,10 @@ public class Baton : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
+        // spawnBaton tags a newly made baton with its hand before this first frame; keep the tag.
+        String hand = toHand;
         activate();
+        toHand = hand;
     }
 
     // Update is called once per frame

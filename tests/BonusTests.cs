@@ -1,0 +1,137 @@
+// Jobs 8, 9 and 18: the baton and piccolo bonus rounds, reached by the secret buttons.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BonusTests
+{
+    private static Play BatonRound()
+    {
+        Play p = new Play(2);
+        p.Do("wait 1.5", "hold B", "click THON", "release B");
+        Assert.Equal("sound: nittanyLion", p.Reports[^1]);
+        p.Until(() => MasterManager.mode == "howToPlayFT", 2);
+        Assert.Contains("imgBonusFTHowToPlay", p.Screen);
+        p.Do("press Jump");
+        Assert.Equal("bonusFTWait", MasterManager.mode);
+        p.Do("press GoLeft");
+        Assert.Equal("bonusFTPlay", MasterManager.mode);
+        return p;
+    }
+
+    /// <summary>
+    /// Catches the batons that fall to a hand with that hand's button, timing each catch as a
+    /// player would so that the next throw comes down in reach; gives the score of each catch.
+    /// </summary>
+    private static List<float> Juggle(Play p, Func<bool> until, float seconds)
+    {
+        List<float> gains = new List<float>();
+        for (int i = 0; i < seconds * 30 && !until(); i++)
+        {
+            Baton ready = Play.All<Baton>().FirstOrDefault(b => b.isAlive && !b.isBouncing && b.toHand != string.Empty && Worth(b));
+            if (ready != null)
+            {
+                Engine.Press(ready.toHand.StartsWith("left") ? KeyCode.LeftArrow : KeyCode.RightArrow);
+            }
+            float before = MasterManager.currentScore;
+            Engine.Frame();
+            if (MasterManager.currentScore != before)
+            {
+                gains.Add(MasterManager.currentScore - before);
+            }
+        }
+        Assert.True(until(), "not reached; mode " + MasterManager.mode);
+        return gains;
+    }
+
+    /// <summary>
+    /// Follows the baton's spin and fall a frame at a time: true when it can be caught in the
+    /// next frame and then either its next throw comes down in reach or this is its last chance.
+    /// </summary>
+    private static bool Worth(Baton b)
+    {
+        Quaternion r = b.transform.rotation;
+        double angle = 2 * Math.Atan2(r.x, r.w);
+        float y = b.transform.position.y;
+        float v = b.vel.y;
+        Func<bool> step = () =>
+        {
+            angle += b.rotateSpeed * Math.PI / 180 / 30;
+            v -= b.accel.y / 30;
+            y += (float)(v / 30 * Math.Cos(angle));
+            return y > 0;
+        };
+        if (!step() || v >= 0 || y >= 0.8f)
+        {
+            return false;
+        }
+        double catchAngle = angle;
+        float catchY = y;
+        bool lastChance = !step() || y >= 0.8f;
+        angle = catchAngle;
+        y = catchY;
+        v = 3.395f;
+        for (int f = 0; f < 90 && step(); f++)
+        {
+            if (v < 0 && y < 0.7f)
+            {
+                return true;
+            }
+        }
+        return lastChance;
+    }
+
+    [Fact]
+    public void BatonRoundCatchesBurnsAddsBatonsAndEndsOnTheClock()
+    {
+        Play p = BatonRound();
+        List<float> gains = Juggle(p, () => BonusFTManager.timeLeft < 20, 25);
+        Assert.Equal(gains.Count, p.Reports.Count(r => r == "sound: snareDrum"));
+        Assert.Contains(10f, gains);
+        Assert.Contains(20f, gains);
+        Assert.All(gains, g => Assert.True(g == 10 || g == 20));
+        Assert.True(Play.All<Baton>().Count(b => b.isAlive) >= 4);
+        Assert.Contains(Play.All<Baton>(), b => b.isOnFire && b.numThrows >= 5);
+        Assert.Contains("Time\n19", p.Screen);
+
+        p.Until(() => p.Reports.Contains("sound: trombone"), 5);
+        Assert.Contains(Play.All<Baton>(), b => b.isBouncing);
+        p.Until(() => MasterManager.mode == "bonusFTEnd", 21);
+        int bonus = (int)Mathf.Round(MasterManager.currentScore);
+        Assert.Equal(bonus, MasterManager.totalScore);
+        p.Do("wait 1");
+        Assert.Contains("Bonus Complete!\nOld Score:\nThis Round:\n0\n" + bonus + "\nTotal:\n" + bonus + "\n[Continue]", p.Screen);
+        p.Do("press Jump");
+        p.Until(() => MasterManager.mode == "whistle", 3);
+        Assert.Equal(2, MasterManager.numRounds);
+    }
+
+    [Fact]
+    public void AnExtraBatonOfTheFirstRoundIsCaughtWithItsHandsButton()
+    {
+        Play p = BatonRound();
+        Juggle(p, () => Play.All<Baton>().Count > 1, 20);
+        Baton extra = Play.All<Baton>()[1];
+        string hand = extra.toHand;
+        Assert.True(hand == "leftStart" || hand == "rightStart", hand);
+        List<float> gains = Juggle(p, () => extra.numThrows > 0 || extra.isBouncing, 10);
+        Assert.Equal(1, extra.numThrows);
+        Assert.Equal(hand == "leftStart" ? "right" : "left", extra.toHand);
+        Assert.Equal(10f, gains.Last());
+    }
+
+    [Fact]
+    public void PausingTheBatonRoundResumesIt()
+    {
+        Play p = BatonRound();
+        p.Do("wait 0.5", "click imgStylePauseBtn", "wait 0.5");
+        Assert.Equal("bonusFTPause", MasterManager.mode);
+        float left = BonusFTManager.timeLeft;
+        Assert.Contains("[Resume]\n[Start Over]\n[Main Menu]", p.Screen);
+        p.Do("click Resume", "wait 0.5");
+        Assert.Equal("bonusFTPlay", MasterManager.mode);
+        Assert.True(BonusFTManager.timeLeft < left);
+    }
+}

@@ -25,7 +25,7 @@ public class BonusTests
     /// Catches the batons that fall to a hand with that hand's button, timing each catch as a
     /// player would so that the next throw comes down in reach; gives the score of each catch.
     /// </summary>
-    private static List<float> Juggle(Play p, Func<bool> until, float seconds)
+    public static List<float> Juggle(Play p, Func<bool> until, float seconds)
     {
         List<float> gains = new List<float>();
         for (int i = 0; i < seconds * 30 && !until(); i++)
@@ -33,7 +33,7 @@ public class BonusTests
             Baton ready = Play.All<Baton>().FirstOrDefault(b => b.isAlive && !b.isBouncing && b.toHand != string.Empty && Worth(b));
             if (ready != null)
             {
-                Engine.Press(ready.toHand.StartsWith("left") ? KeyCode.LeftArrow : KeyCode.RightArrow);
+                p.Press(ready.toHand.StartsWith("left") ? KeyCode.LeftArrow : KeyCode.RightArrow);
             }
             float before = MasterManager.currentScore;
             Engine.Frame();
@@ -133,5 +133,57 @@ public class BonusTests
         p.Do("click Resume", "wait 0.5");
         Assert.Equal("bonusFTPlay", MasterManager.mode);
         Assert.True(BonusFTManager.timeLeft < left);
+    }
+
+    private static readonly KeyCode[] PiccKeys = { KeyCode.LeftArrow, KeyCode.UpArrow, KeyCode.RightArrow };
+
+    /// <summary>
+    /// Plays each rising note when it is inside the hit window, until the condition holds.
+    /// </summary>
+    public static void Pipe(Play p, Func<bool> until, float seconds)
+    {
+        for (int i = 0; i < seconds * 30 && !until(); i++)
+        {
+            PiccNote note = BonusPiccManager.piccNotes.FirstOrDefault(n => n.isAlive && !n.wasPlayed && Math.Abs(n.yPos - BonusPiccManager.targetY) < 100);
+            if (note != null)
+            {
+                p.Press(PiccKeys[note.lane]);
+            }
+            Engine.Frame();
+        }
+        Assert.True(until(), "not reached; mode " + MasterManager.mode);
+    }
+
+    [Fact]
+    public void PiccoloRoundPlaysNotesInTheirLanesAndMissesCost()
+    {
+        Play p = new Play(2);
+        p.Do("wait 1.5", "hold B", "click imgStyleFacebookBtn", "release B");
+        p.Until(() => MasterManager.mode == "howToPlayPicc", 2);
+        Assert.Contains("press the arrow keys when / notes enter the circles", p.Screen);
+        p.Do("press GoRight");
+        Assert.Equal("bonusPiccPlay", MasterManager.mode);
+        p.Do("wait 1", "press GoLeft");
+        Assert.Equal(0, MasterManager.currentScore);
+        Assert.DoesNotContain("sound: trombone", p.Reports);
+
+        Pipe(p, () => MasterManager.currentScore > 0, 3);
+        Assert.Equal(10, MasterManager.currentScore);
+        Assert.Equal("sound: picc As7", p.Reports[^1]);
+        Assert.NotEqual("pose1", Michelle.prevAnim);
+        Assert.True(Play.Find<Michelle>().animation.IsPlaying(Michelle.prevAnim));
+        p.Do("wait 0.2", "press GoRight");
+        Assert.Equal(5, MasterManager.currentScore);
+        Assert.Equal("sound: trombone", p.Reports[^1]);
+        p.Do("press GoRight", "press GoRight");
+        Assert.Equal(0, MasterManager.currentScore);
+
+        Pipe(p, () => MasterManager.mode == "bonusPiccEnd", 40);
+        Assert.Equal(580, MasterManager.currentScore);
+        Assert.Equal(580, MasterManager.totalScore);
+        p.Do("wait 1");
+        Assert.Contains("Bonus Complete!", p.Screen);
+        p.Do("press Jump");
+        p.Until(() => MasterManager.mode == "whistle", 3);
     }
 }

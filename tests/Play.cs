@@ -12,6 +12,7 @@ using Xunit;
 public class Play
 {
     public readonly string prefs;
+    private readonly bool phone;
 
     public Play(int seed = 1, RuntimePlatform platform = RuntimePlatform.LinuxPlayer, string prefsFile = null)
     {
@@ -25,6 +26,7 @@ public class Play
                 }
             }
         }
+        phone = platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android;
         prefs = prefsFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
         SceneBuilder.Build(platform, prefs, seed);
         Engine.Frame();
@@ -39,10 +41,26 @@ public class Play
         Until(() => MasterManager.mode == "howToPlayRun" || MasterManager.mode == "run", 6);
         if (MasterManager.mode == "howToPlayRun")
         {
-            Do("press Jump");
+            Press(KeyCode.UpArrow);
+            Engine.Frame();
         }
         Assert.Equal("run", MasterManager.mode);
         return this;
+    }
+
+    /// <summary>
+    /// A key on the desktop; on a phone a touch on the same side: left, middle or right.
+    /// </summary>
+    public void Press(KeyCode key)
+    {
+        if (!phone)
+        {
+            Engine.Press(key);
+        }
+        else
+        {
+            Engine.Touch(key == KeyCode.LeftArrow ? 80 : (key == KeyCode.RightArrow ? 944 : 512), 300);
+        }
     }
 
     public Play Do(params string[] commands)
@@ -103,20 +121,20 @@ public class Play
                 {
                     if (lane > 0 && !Threat(lane - 1, 1.2f))
                     {
-                        Engine.Press(KeyCode.LeftArrow);
+                        Press(KeyCode.LeftArrow);
                     }
                     else if (lane < 13 && !Threat(lane + 1, 1.2f))
                     {
-                        Engine.Press(KeyCode.RightArrow);
+                        Press(KeyCode.RightArrow);
                     }
                     else if (Threat(lane, 0.3f))
                     {
-                        Engine.Press(KeyCode.UpArrow);
+                        Press(KeyCode.UpArrow);
                     }
                 }
                 else if (goal >= 0 && goal != lane && (DrumMajorRun.hasBoost || !Threat(lane + Math.Sign(goal - lane), 1.2f)))
                 {
-                    Engine.Press(goal < lane ? KeyCode.LeftArrow : KeyCode.RightArrow);
+                    Press(goal < lane ? KeyCode.LeftArrow : KeyCode.RightArrow);
                 }
             }
             Engine.Frame();
@@ -127,11 +145,11 @@ public class Play
     /// <summary>
     /// Plays seeds 1, 2, ... until one reaches what the test needs.
     /// </summary>
-    public static Play Seeking(Func<Play, bool> reach)
+    public static Play Seeking(Func<Play, bool> reach, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
     {
         for (int seed = 1; seed <= 12; seed++)
         {
-            Play p = new Play(seed);
+            Play p = new Play(seed, platform);
             if (reach(p))
             {
                 return p;

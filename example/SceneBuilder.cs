@@ -28,7 +28,7 @@ public static class SceneBuilder
         DrumMajorRun run = dm.AddComponent<DrumMajorRun>();
         run.laneOffsetX = LaneOffsetX;
         run.startingLane = 6;
-        run.accel = new Vector3(0, 20, 2);
+        run.accel = new Vector3(0, 20, 20);
         run.jumpSpeedY = 12;
         run.flipRunSpeedZ = 3;
         run.maxFlipWaitTime = 2;
@@ -36,9 +36,9 @@ public static class SceneBuilder
         run.gameOverVel = new Vector3(0, 0, -4);
         run.gameOverRotateX = 90;
         run.runJumpSpeedY = 4.6f;
-        run.runJumpGravityLow = 2;
+        run.runJumpGravityLow = 3;
         run.runJumpGravityHigh = 4;
-        run.jumpMeterDecrease = 40;
+        run.jumpMeterDecrease = 60;
         Clips(dm, "Run", 0.8f, "Whistle2", 1.6f, "WhistleToRun", 0.5f, "Flip1", 1, "Flip2", 1, "Flip3", 1, "Flip4New", 1);
         dm.AddComponent<ParticleSystem>();
         Box(dm, 0.2f, 0.4f, 0.4f);

@@ -167,6 +167,10 @@ public class BonusTests
         Assert.Equal(0, MasterManager.currentScore);
         Assert.DoesNotContain("sound: trombone", p.Reports);
 
+        PiccNote first = BonusPiccManager.piccNotes[0];
+        p.Until(() => BonusPiccManager.targetY - first.yPos < 170, 3);
+        p.Do("press GoLeft");
+        Assert.False(first.wasPlayed);
         Pipe(p, () => MasterManager.currentScore > 0, 3);
         Assert.Equal(10, MasterManager.currentScore);
         Assert.Equal("sound: picc As7", p.Reports[^1]);

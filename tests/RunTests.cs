@@ -173,7 +173,9 @@ public class RunTests
         Assert.Equal(0, MasterManager.totalScore);
         Assert.Equal(2, Progress.gamesPlayed);
         p.Until(() => MasterManager.mode == "gameover", 30);
-        Assert.DoesNotContain("imgStyleBestScore", p.Screen);
+        p.Do("wait 0.1");
+        Assert.Equal(MasterManager.totalScore > score, p.Screen.Contains("imgStyleBestScore"));
+        Assert.Equal(Math.Max(score, MasterManager.totalScore), Progress.bestScore);
         p.Do("wait 1", "click Main Menu", "wait 2.2");
         Assert.Equal("mainMenu", MasterManager.mode);
     }
@@ -233,5 +235,39 @@ public class RunTests
         float z = snowman.transform.position.z;
         p.Do("wait 0.3");
         Assert.Equal(z, snowman.transform.position.z);
+    }
+
+    [Fact]
+    public void HoldingJumpDrainsTheMeterAndAnEmptyMeterCannotJump()
+    {
+        Play p = Play.Seeking(s =>
+        {
+            s.StartRun();
+            for (int i = 0; i < 6 && DrumMajorRun.jumpMeter > 0 && MasterManager.mode == "run"; i++)
+            {
+                s.Do("hold Jump");
+                s.Wait(() => DrumMajorRun.behavior == "running" || MasterManager.mode != "run", 5);
+                s.Do("release Jump");
+            }
+            return MasterManager.mode == "run" && DrumMajorRun.jumpMeter == 0;
+        });
+        float meter = DrumMajorRun.jumpMeter;
+        string before = DrumMajorRun.behavior;
+        p.Do("press Jump");
+        Assert.True(DrumMajorRun.behavior == "running", meter + " " + before + " " + DrumMajorRun.jumpMeter + " " + Play.Runner.transform.position);
+    }
+
+    [Fact]
+    public void EachFieldRowUnderTheLandingGivesItsMultiplier()
+    {
+        Play p = RunToFlip(2);
+        p.Do("wait 3");
+        float[] expected = { 1, 1.5f, 2, 3 };
+        string[] types = { "normal", "yellow", "red", "blue" };
+        foreach (Row row in Play.All<Row>().Where(r => Array.IndexOf(types, r.rowType) >= 0))
+        {
+            Assert.Equal(expected[Array.IndexOf(types, row.rowType)], FieldManager.getMultiplier(row.transform.position.z));
+        }
+        Assert.Contains(Play.All<Row>(), r => r.rowType == "yellow");
     }
 }

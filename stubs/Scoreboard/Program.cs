@@ -1,5 +1,5 @@
 // Stand-in for the online leaderboard service: starts the server on 127.0.0.1 (--port, default
-// 8787) and runs until the input ends or Enter is pressed.
+// 8787) and runs until Enter is pressed, or, started with no input, until it is stopped.
 using System;
 using System.Threading;
 

@@ -143,14 +143,10 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public bool isPaused { get; private set; }
-        public int particleCount { get; private set; }
 
         public void Play()
         {
             isPlaying = true;
-            isPaused = false;
-            particleCount = 1;
         }
 
         public void Stop()
@@ -160,12 +156,14 @@ namespace UnityEngine
 
         public void Pause()
         {
-            isPaused = true;
+            isPlaying = false;
         }
 
+        /// <summary>
+        /// Nothing is drawn, so there are no particles to remove.
+        /// </summary>
         public void Clear()
         {
-            particleCount = 0;
         }
     }
 
@@ -205,7 +203,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger = true;
     }
 
     /// <summary>

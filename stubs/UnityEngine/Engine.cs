@@ -38,6 +38,7 @@ namespace UnityEngine
             screen = new List<GUI.Drawn>();
             Input.down.Clear();
             Input.held.Clear();
+            pressed.Clear();
             Input.mouseDown = Input.mouseHeld = false;
             Input.currentTouches = new Touch[0];
             GUI.click = null;

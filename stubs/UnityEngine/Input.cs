@@ -8,16 +8,13 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Return = 13,
         Escape = 27,
         Space = 32,
         A = 97,
         B = 98,
         D = 100,
-        S = 115,
         W = 119,
         UpArrow = 273,
-        DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276
     }
@@ -26,9 +23,7 @@ namespace UnityEngine
     {
         Began = 0,
         Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
+        Stationary = 2
     }
 
     public struct Touch

@@ -49,18 +49,7 @@ public class PhoneTests
         return Play.Seeking(s =>
         {
             s.StartRun();
-            for (int round = 1; round <= 3; round++)
-            {
-                if (!s.Drive(() => MasterManager.mode != "run", 40) || MasterManager.mode != "flip")
-                {
-                    return false;
-                }
-                s.Do("wait 2.1", "touch 512 300");
-                s.Until(() => MasterManager.mode == "roundComplete", 10);
-                s.Do("wait 1", "click Continue");
-                s.Until(() => MasterManager.mode == "run" || MasterManager.mode.StartsWith("howToPlay"), 8);
-            }
-            return MasterManager.mode == howToPlay;
+            return s.NextRound() && s.NextRound() && s.NextRound() && MasterManager.mode == howToPlay;
         }, RuntimePlatform.Android);
     }
 

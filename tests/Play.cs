@@ -49,6 +49,25 @@ public class Play
     }
 
     /// <summary>
+    /// Runs the round to its flip, flips, and continues from the round-complete screen to what
+    /// comes next; false when the game ends on the way.
+    /// </summary>
+    public bool NextRound()
+    {
+        if (!Drive(() => MasterManager.mode != "run", 40) || MasterManager.mode != "flip")
+        {
+            return false;
+        }
+        Do("wait 2.1");
+        Press(KeyCode.UpArrow);
+        Engine.Frame();
+        Until(() => MasterManager.mode == "roundComplete", 10);
+        Do("wait 1", "click Continue");
+        Until(() => MasterManager.mode == "run" || MasterManager.mode.StartsWith("howToPlay"), 8);
+        return true;
+    }
+
+    /// <summary>
     /// A key on the desktop; on a phone a touch on the same side: left, middle or right.
     /// </summary>
     public void Press(KeyCode key)

@@ -270,4 +270,36 @@ public class RunTests
         }
         Assert.Contains(Play.All<Row>(), r => r.rowType == "yellow");
     }
+
+    [Fact]
+    public void WhiteoutComesAtRandomFromRoundFour()
+    {
+        Play.Seeking(s =>
+        {
+            s.StartRun();
+            while (MasterManager.numRounds < 4)
+            {
+                Assert.False(MasterManager.isWhiteout);
+                if (!s.NextRound())
+                {
+                    return false;
+                }
+                if (MasterManager.mode == "howToPlayFT")
+                {
+                    s.Do("press Jump", "press GoLeft");
+                    BonusTests.Juggle(s, () => MasterManager.mode == "bonusFTEnd", 45);
+                    s.Do("wait 1", "press Jump");
+                    s.Until(() => MasterManager.mode == "run", 8);
+                }
+                else if (MasterManager.mode == "howToPlayPicc")
+                {
+                    s.Do("press Jump");
+                    BonusTests.Pipe(s, () => MasterManager.mode == "bonusPiccEnd", 45);
+                    s.Do("wait 1", "press Jump");
+                    s.Until(() => MasterManager.mode == "run", 8);
+                }
+            }
+            return MasterManager.isWhiteout && RenderSettings.fog && Play.Find<Snow>().GetComponent<ParticleSystem>().isPlaying;
+        });
+    }
 }

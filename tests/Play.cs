@@ -178,13 +178,9 @@ public class Play
         return null;
     }
 
-    /// <summary>
-    /// The components of that type on the scene's active objects.
-    /// </summary>
     public static List<T> All<T>() where T : Component
     {
-        List<GameObject> objects = (List<GameObject>)typeof(Engine).GetField("objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        return objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).Where(c => c != null).ToList();
+        return Engine.Active<T>().ToList();
     }
 
     public static T Find<T>() where T : Component
@@ -207,9 +203,8 @@ public class Play
     /// </summary>
     public static int NoteLane()
     {
-        List<Transform> notes = (List<Transform>)typeof(MusicNoteManager).GetField("notes", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         float z = Runner.transform.position.z;
-        Transform next = notes.Where(n => n.GetComponent<MusicNote>().isAlive && n.position.z > z + 0.5f && Math.Abs(n.position.x - SceneBuilder.LaneOffsetX - LaneOf(n)) < 0.1f)
+        Transform next = Engine.Active<MusicNote>().Where(n => n.isAlive).Select(n => n.transform).Where(n => n.position.z > z + 0.5f && Math.Abs(n.position.x - SceneBuilder.LaneOffsetX - LaneOf(n)) < 0.1f)
             .OrderBy(n => n.position.z).FirstOrDefault();
         return next == null ? -1 : LaneOf(next);
     }

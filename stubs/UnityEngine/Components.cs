@@ -196,7 +196,7 @@ namespace UnityEngine
         /// </summary>
         public static Camera main
         {
-            get { return Engine.Scene().SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); }
+            get { return Engine.Active<Camera>().FirstOrDefault(c => c.enabled); }
         }
     }
 

@@ -79,9 +79,12 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<GameObject> Scene()
+        /// <summary>
+        /// The components of that type on the scene's active objects.
+        /// </summary>
+        public static IEnumerable<T> Active<T>()
         {
-            return objects.Where(g => g.activeInHierarchy);
+            return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>();
         }
 
         /// <summary>
@@ -149,7 +152,7 @@ namespace UnityEngine
             scripts = Scripts();
             RunAll(scripts, "Update");
             Triggers();
-            foreach (Animation a in Scene().SelectMany(g => g.components).OfType<Animation>())
+            foreach (Animation a in Active<Animation>())
             {
                 a.Advance(Time.deltaTime);
             }
@@ -232,7 +235,7 @@ namespace UnityEngine
         /// </summary>
         private static void Triggers()
         {
-            List<BoxCollider> boxes = Scene().SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b.enabled).ToList();
+            List<BoxCollider> boxes = Active<BoxCollider>().Where(b => b.enabled).ToList();
             HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
             {

@@ -232,7 +232,7 @@ public class BonusFTManager : MonoBehaviour
                 batons[i].Rotate(baton.rotateSpeed * Time.deltaTime, 0f, 0f);
 
                 baton.vel.y -= baton.accel.y * Time.deltaTime;
-                baton.transform.Translate(0, baton.vel.y * Time.deltaTime, baton.vel.z * Time.deltaTime);
+                baton.transform.Translate(0, baton.vel.y * Time.deltaTime, baton.vel.z * Time.deltaTime, Space.World);
 
                 Vector3 temp = batons[i].transform.position;
                 if (!baton.isBouncing)

@@ -22,8 +22,8 @@ public class BonusTests
     }
 
     /// <summary>
-    /// Catches the batons that fall to a hand with that hand's button, timing each catch as a
-    /// player would so that the next throw comes down in reach; gives the score of each catch.
+    /// Catches the batons that fall to a hand with that hand's button; gives the score of each
+    /// catch.
     /// </summary>
     public static List<float> Juggle(Play p, Func<bool> until, float seconds)
     {
@@ -47,46 +47,21 @@ public class BonusTests
     }
 
     /// <summary>
-    /// Follows the baton's spin and fall a frame at a time: true when it can be caught in the
-    /// next frame and then either its next throw comes down in reach or this is its last chance.
+    /// Follows the baton's fall by one frame: true when it can be caught in the next frame.
     /// </summary>
     private static bool Worth(Baton b)
     {
-        Quaternion r = b.transform.rotation;
-        double angle = 2 * Math.Atan2(r.x, r.w);
-        float y = b.transform.position.y;
-        float v = b.vel.y;
-        Func<bool> step = () =>
-        {
-            angle += b.rotateSpeed * Math.PI / 180 / 30;
-            v -= b.accel.y / 30;
-            y += (float)(v / 30 * Math.Cos(angle));
-            return y > 0;
-        };
-        if (!step() || v >= 0 || y >= 0.8f)
-        {
-            return false;
-        }
-        double catchAngle = angle;
-        float catchY = y;
-        bool lastChance = !step() || y >= 0.8f;
-        angle = catchAngle;
-        y = catchY;
-        v = 3.395f;
-        for (int f = 0; f < 90 && step(); f++)
-        {
-            if (v < 0 && y < 0.7f)
-            {
-                return true;
-            }
-        }
-        return lastChance;
+        float v = b.vel.y - b.accel.y / 30;
+        float y = b.transform.position.y + v / 30;
+        return y > 0 && v < 0 && y < 0.8f;
     }
 
     [Fact]
     public void BatonRoundCatchesBurnsAddsBatonsAndEndsOnTheClock()
     {
         Play p = BatonRound();
+        Baton first = Play.Find<Baton>();
+        p.Until(() => first.transform.position.y > 1.8f, 1.5f);
         List<float> gains = Juggle(p, () => BonusFTManager.timeLeft < 20, 25);
         Assert.Equal(gains.Count, p.Reports.Count(r => r == "sound: snareDrum"));
         Assert.Contains(10f, gains);

@@ -64,7 +64,7 @@ public class PhoneTests
         Assert.Equal("bonusFTWait", MasterManager.mode);
         p.Do("touch 100 300");
         Assert.Equal("bonusFTPlay", MasterManager.mode);
-        BonusTests.Juggle(p, () => Play.All<Baton>()[0].numThrows >= 3, 10);
+        BonusTests.Juggle(p, () => Play.All<Baton>().Sum(b => b.numThrows) >= 3, 10);
         Assert.Equal(3, p.Reports.Count(r => r == "sound: snareDrum"));
     }
 

@@ -27,12 +27,18 @@ public class FieldManager : MonoBehaviour {
 	public static Vector3 tileDim;
 	
 	private float flipWaitTime;
+	private float normalZLimit;
+	private float normalFarthestZLimit;
+	private int normalNumRows;
 	
 	private static bool endSouthIsActive;
 	
 	// Use this for initialization
 	void Start () {
 		tileDim = new Vector3(4, 0, 4);
+		normalZLimit = zLimit;
+		normalFarthestZLimit = farthestZLimit;
+		normalNumRows = numRows;
 		GameEventManager.RoundStart += RoundStart;
 		GameEventManager.FlipStart += FlipStart;
 	}
@@ -42,8 +48,10 @@ public class FieldManager : MonoBehaviour {
 	/// destroying them.
 	/// </summary>
 	private void RoundStart(){
-		// This changes the serialized limits for good, so after one first-person round the normal
-		// limits are gone for the rest of the session.
+		// The inspector's limits come back each round, so a first-person round changes only itself.
+		zLimit = normalZLimit;
+		farthestZLimit = normalFarthestZLimit;
+		numRows = normalNumRows;
 		if (MasterManager.isFirstPerson){
 			// First person mode should have a lot less generated ground in front
 			zLimit = zLimitFlip;

@@ -32,6 +32,9 @@ public class MarcherManager : MonoBehaviour {
 
 	string[] rowTypes;
 
+	float normalZLimit;
+	int normalNumRows;
+
     void Start()
     {
 		GameEventManager.RoundStart += new GameEventManager.GameEvent(RoundStart);
@@ -40,6 +43,9 @@ public class MarcherManager : MonoBehaviour {
 		GameEventManager.GameOver += new GameEventManager.GameEvent(GameOver);
 		GameEventManager.Pause += new GameEventManager.GameEvent(Pause);
 		GameEventManager.Resume += new GameEventManager.GameEvent(Resume);
+
+		normalZLimit=zLimit;
+		normalNumRows=numRows;
 
 		// This order is the row sequence, repeating every 16 rows. It lists trumpet 4 times, so 4
 		// of every 16 rows are trumpets.
@@ -65,9 +71,11 @@ public class MarcherManager : MonoBehaviour {
 
 	private void RoundStart()
 	{
+		// The inspector's values come back each round, so a first-person round changes only itself.
+		zLimit=normalZLimit;
+		numRows=normalNumRows;
 		if(MasterManager.isFirstPerson)
 		{
-			// zLimit is never restored, so this override lasts for later rounds.
 			zLimit=zLimitFlip;
 			numRows=8;
 		}

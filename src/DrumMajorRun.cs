@@ -221,7 +221,7 @@ public class DrumMajorRun : MonoBehaviour {
 		animation["Run"].speed = 0;
 	}
 	void Resume() {
-		animation["WhistleToRun"].speed = 0;
+		animation["WhistleToRun"].speed = 1;
 		animation["Run"].speed = 1;
 	}
 	void RoundEnded() {
@@ -487,6 +487,7 @@ public class DrumMajorRun : MonoBehaviour {
 			behavior = "jumping";
 			
 			numFootballersJumped = 0;
+			numFootballersJumpedThisTime = 0;
 			
 			vel.y = runJumpSpeedY;
 			runJumpGravity = runJumpGravityLow;

@@ -393,9 +393,7 @@ public class GUIManager : MonoBehaviour {
 		transRectAlpha = 0;
 		
 		if(guiType == "iPhone"){
-			// This iPhone branch uses the desktop right-panel width, unlike RoundComplete's
-			// gsGuiRight. The value only sets where the slide-out starts.
-			rightPos.x = Screen.width - imgStyleRight.normal.background.width;
+			rightPos.x = Screen.width - gsGuiRight.normal.background.width;
 			
 			// Center GUI pos
 			centerPos.x = Screen.width/2 - imgStyleCenter.normal.background.width/2;

@@ -103,7 +103,7 @@ public class MarcherManager : MonoBehaviour {
 			spawnRow(rowSpacing*(float)r+(4f*rowSpacing));
 		}
 
-		farthestZ=rows[rows.Count-1].position.z;
+		farthestZ=rowSpacing*(float)(numRows-1)+(4f*rowSpacing);
 
 	}
 

@@ -658,7 +658,7 @@ public class MasterManager : MonoBehaviour {
 	}
 	
 	public static void tweetScore(){
-		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("I scored " + totalScore.ToString() + " points in #NFOS! Can you do better? http://www.studio.example/p/nfos.html") + "&amp;lang=" + WWW.EscapeURL("en"));
+		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("I scored " + totalScore.ToString() + " points in #NFOS! Can you do better? http://www.studio.example/p/nfos.html") + "&lang=" + WWW.EscapeURL("en"));
 	}
 	
 	public static void showLeaderboard(){
@@ -694,7 +694,7 @@ public class MasterManager : MonoBehaviour {
 		lbForm.AddField("response", "xml");
 		lbForm.AddField("order_by", "score");
 		lbForm.AddField("order", "desc");
-		lbForm.AddField("limit ", "10");
+		lbForm.AddField("limit", "10");
 		
 		leaderboardURL = new WWW(lbURL, lbForm);
 		
@@ -753,7 +753,7 @@ public class MasterManager : MonoBehaviour {
 			
 			mode = "showLeaderboard";
 		} else {
-			Debug.Log("WWW Error: " + leaderboardURL.error);
+			Debug.Log("WWW Error: " + highURL.error);
 			lbMessage = "Unable to access leaderboard.\nPlease try again later.";
 		}
 	}
@@ -782,13 +782,11 @@ public class MasterManager : MonoBehaviour {
 	IEnumerator GetSubmitScore(WWW highURL){
 		yield return highURL;
 		
-		// leaderboardURL can be replaced by a later request, so the error logged may not belong to
-		// highURL.
 		if(highURL.error == null){;
 			
 			Debug.Log("request completed!: " + highURL.text);
 		} else {
-			Debug.Log("WWW Error: " + leaderboardURL.error);
+			Debug.Log("WWW Error: " + highURL.error);
 		}
 		
 		if(shouldGetLBOnSubmit){

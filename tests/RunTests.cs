@@ -166,7 +166,7 @@ public class RunTests
 
         p.Do("click Give to THON", "click gsTwitterBigBtn");
         Assert.Equal("url: http://giving.example/donate/index.aspx?sid=1218&gid=3&pgid=1112", p.Reports[^2]);
-        Assert.Equal("url: http://twitter.com/intent/tweet?text=I+scored+" + score + "+points+in+%23NFOS!+Can+you+do+better%3F+http%3A%2F%2Fwww.studio.example%2Fp%2Fnfos.html&amp;lang=en", p.Reports[^1]);
+        Assert.Equal("url: http://twitter.com/intent/tweet?text=I+scored+" + score + "+points+in+%23NFOS!+Can+you+do+better%3F+http%3A%2F%2Fwww.studio.example%2Fp%2Fnfos.html&lang=en", p.Reports[^1]);
         p.Do("click Play Again");
         p.Until(() => MasterManager.mode == "run", 6);
         Assert.Equal(1, MasterManager.numRounds);

@@ -65,16 +65,13 @@ namespace Scoreboard
             }
         }
 
-        /// <summary>
-        /// Field names are trimmed, so "limit " reads as limit.
-        /// </summary>
         private static Dictionary<string, string> Form(string body)
         {
             Dictionary<string, string> fields = new Dictionary<string, string>();
             foreach (string pair in body.Split('&', StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] kv = pair.Split('=', 2);
-                fields[WebUtility.UrlDecode(kv[0]).Trim()] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : string.Empty;
+                fields[WebUtility.UrlDecode(kv[0])] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : string.Empty;
             }
             return fields;
         }

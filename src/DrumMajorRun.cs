@@ -40,7 +40,7 @@ public class DrumMajorRun : MonoBehaviour {
 	// jump meter stuff
 	public static float jumpMeter;
 	public float jumpMeterDecrease;
-	public static bool shoulPlayParticles;
+	public static bool shouldPlayParticles;
 	
 	// music note jump stuff
 	public static int numFootballersJumped;
@@ -73,7 +73,7 @@ public class DrumMajorRun : MonoBehaviour {
 		lanes = new float[14];
 		
 		for(int i=0; i<lanes.Length; i++) {
-			lanes[i] = laneOffsetX+(i*1);
+			lanes[i] = laneOffsetX+i;
 		}
 		
 		jumpMeter = 50;
@@ -105,9 +105,7 @@ public class DrumMajorRun : MonoBehaviour {
 		nextLane = startingLane;
 		futureLane = startingLane;
 		
-		Vector3 tempPos = new Vector3(lanes[currentLane], 0.25f, 0);
-		
-		transform.position = tempPos;
+		transform.position = new Vector3(lanes[currentLane], 0.25f, 0);
 		transform.rotation = Quaternion.Euler(0, 0, 0);
 		
 		if(MasterManager.isFirstPerson) {
@@ -165,10 +163,10 @@ public class DrumMajorRun : MonoBehaviour {
 		}
 		
 		if(MasterManager.isFirstPerson) {
-			Component[] k = GetComponentsInChildren(typeof(Renderer));
-			foreach(Component i in k) {
-				Renderer m = i as Renderer;
-				m.enabled = true;	
+			Component[] renderers = GetComponentsInChildren(typeof(Renderer));
+			foreach(Component c in renderers) {
+				Renderer rend = c as Renderer;
+				rend.enabled = true;	
 			}
 		}
 	}
@@ -193,10 +191,10 @@ public class DrumMajorRun : MonoBehaviour {
 		defaultRotation = transform.rotation;
 		
 		if(MasterManager.isFirstPerson) {
-			Component[] k = GetComponentsInChildren(typeof(Renderer));
-			foreach(Component i in k) {
-				Renderer m = i as Renderer;
-				m.enabled = false;	
+			Component[] renderers = GetComponentsInChildren(typeof(Renderer));
+			foreach(Component c in renderers) {
+				Renderer rend = c as Renderer;
+				rend.enabled = false;	
 			}
 		}
 	}
@@ -376,8 +374,8 @@ public class DrumMajorRun : MonoBehaviour {
 			// Particles stop 0.3 s before the boost ends so the trail fades out as the boost
 			// finishes.
 			if(boostTime >= (maxBoostTime-0.3f)) {
-				ParticleSystem part = GetComponent("ParticleSystem") as ParticleSystem;
-				part.Stop();
+				ParticleSystem ps = GetComponent("ParticleSystem") as ParticleSystem;
+				ps.Stop();
 			}
 			if(boostTime >= maxBoostTime) {
 				endBoost();
@@ -499,11 +497,11 @@ public class DrumMajorRun : MonoBehaviour {
 			
 		}
 		
-		if(shoulPlayParticles) {
-			ParticleSystem part = GetComponent("ParticleSystem") as ParticleSystem;
-			part.Play();
+		if(shouldPlayParticles) {
+			ParticleSystem ps = GetComponent("ParticleSystem") as ParticleSystem;
+			ps.Play();
 			
-			shoulPlayParticles = false;
+			shouldPlayParticles = false;
 		}
 		
 		if(shouldCameraShake) {
@@ -794,7 +792,7 @@ public class DrumMajorRun : MonoBehaviour {
 		}
 
 		
-		// shakeang
+		// shake
 		if(gameOverTime < 0.35f) {
 			if(MasterManager.isFirstPerson == false) {
 				Vector3 tempCameraPos = defaultPosCamera;
@@ -803,7 +801,7 @@ public class DrumMajorRun : MonoBehaviour {
 			}
 		}
 	}
-	public static void musicNoteColleced() {
+	public static void musicNoteCollected() {
 		// Each note adds 20 to the meter, capped at 100, and restarts the boost timer even if a
 		// boost is already running.
 		jumpMeter += 20;
@@ -811,7 +809,7 @@ public class DrumMajorRun : MonoBehaviour {
 			jumpMeter = 100;
 		}
 		MasterManager.currentScore += 10;
-		shoulPlayParticles = true;
+		shouldPlayParticles = true;
 		
 		startBoost();
 		
@@ -854,8 +852,8 @@ public class DrumMajorRun : MonoBehaviour {
 		if(hasBoost == true) {
 			hasBoost = false;
 			
-			ParticleSystem part = GetComponent("ParticleSystem") as ParticleSystem;
-			part.Stop();
+			ParticleSystem ps = GetComponent("ParticleSystem") as ParticleSystem;
+			ps.Stop();
 		}
 	}
 	public static void hitFootballer() {

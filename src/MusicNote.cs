@@ -32,7 +32,7 @@ public class MusicNote : MonoBehaviour {
 		// Notes are collected only during the run, and only by the object named "Drum Major".
 		if(MasterManager.mode == "run"){
 			if(col.transform.name == "Drum Major"){
-				DrumMajorRun.musicNoteColleced();
+				DrumMajorRun.musicNoteCollected();
 				remove();
 			}	
 		}

@@ -14,7 +14,7 @@ public class BonusFTManager : MonoBehaviour
     private float ftLeftZ;
     private float batonStartY; // initial y coordinate for each baton when spawned
     private float batonToFTDistX; // x distance between each baton and ft
-    private float handToFTDistZ; // z distance between each hand and ftow
+    private float handToFTDistZ; // z distance between each hand and ft
     private float firstBatonY;
     private float throwPowerMin; // min throw power for this level
     private float throwPowerMax; // max throw power for this level
@@ -395,16 +395,16 @@ public class BonusFTManager : MonoBehaviour
     //-------------------------
     private void spawnBaton(bool firstBaton = false)
     {
-        // notFoundOne turns true once a pooled baton has been reused, which ends the search. Only
+        // foundOne turns true once a pooled baton has been reused, which ends the search. Only
         // when no pooled baton is free is a new one instantiated and added.
-        bool notFoundOne = false;
+        bool foundOne = false;
 
-        for (int i = 0; i < batons.Count && !notFoundOne; ++i)
+        for (int i = 0; i < batons.Count && !foundOne; ++i)
         {
             Baton baton = batons[i].GetComponent("Baton") as Baton;
             if (!baton.isAlive)
             {
-                notFoundOne = true;
+                foundOne = true;
 
                 baton.activate();
                 Vector3 temp = batons[i].position;
@@ -435,7 +435,7 @@ public class BonusFTManager : MonoBehaviour
             }
         }
 
-        if (!notFoundOne)
+        if (!foundOne)
         {
             Transform batonTemp = (Transform)Instantiate(batonPrefab);
             Baton b = batonTemp.GetComponent("Baton") as Baton;

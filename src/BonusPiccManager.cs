@@ -202,14 +202,14 @@ public class BonusPiccManager : MonoBehaviour
 
         timePlayed += Time.deltaTime;
 
-        // anyNoteAlive stays true only when no note is alive, and that ends the round below.
-        bool anyNoteAlive = true;
+        // noNoteAlive stays true only when no note is alive, and that ends the round below.
+        bool noNoteAlive = true;
 
         for (int i = 0; i < piccNotes.Count; ++i)
         {
             if (piccNotes[i].isAlive)
             {
-                anyNoteAlive = false;
+                noNoteAlive = false;
 
                 if (piccNotes[i].wasPlayed)
                 {
@@ -302,7 +302,7 @@ public class BonusPiccManager : MonoBehaviour
             AudioManager.trombone.Play();
         }
 
-        if (anyNoteAlive)
+        if (noNoteAlive)
         {
             GameEventManager.TriggerBonusPiccEnd();
         }

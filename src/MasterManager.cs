@@ -449,7 +449,7 @@ public class MasterManager : MonoBehaviour {
 				startNewGame();
 			}
 		} else if(mode == "fadeOutPauseMainMenu"){
-			if(GUIManager.transRectAlpha >= 1 && GUIManager.transRectAlpha >= 1){
+			if(GUIManager.transRectAlpha >= 1){
 				GameEventManager.TriggerGameStart();
 			}	
 		} else if(mode == "fadeInBonusFT"){
@@ -469,56 +469,56 @@ public class MasterManager : MonoBehaviour {
 				}
 			}
 		} else if(mode == "howToPlayRun"){
-			bool a = false;
+			bool wasPressed = false;
 			if(isTouch){
 				for(int i = 0; i < Input.touches.Length; i++){
 					if(Input.touches[i].phase == TouchPhase.Began){
-						a = true;
+						wasPressed = true;
 					}
 				}
 			} else {
 				if(Input.GetButtonDown("GoRight")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("GoLeft")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("Jump")){
-					a = true;
+					wasPressed = true;
 				}
 			}
 			
-			if(a){
+			if(wasPressed){
 				GameEventManager.TriggerRunStart();
 				Progress.sawHowToPlay = true;
 				PlayerPrefs.SetInt("sawHowToPlay", 1);
 				PlayerPrefs.Save();
 			}
 		} else if(mode == "howToPlayFT"){
-			bool a = false;
+			bool wasPressed = false;
 			if(isTouch){
 				for(int i = 0; i < Input.touches.Length; i++){
 					if(Input.touches[i].phase == TouchPhase.Began){
-						a = true;
+						wasPressed = true;
 					}
 				}
 			} else {
 				if(Input.GetButtonDown("GoRight")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("GoLeft")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("Jump")){
-					a = true;
+					wasPressed = true;
 				}
 			}
 			
-			if(a){
+			if(wasPressed){
 				mode = "bonusFTWait";
 				Progress.sawHowToPlayFT = true;
 				PlayerPrefs.SetInt("sawHowToPlayFT", 1);
@@ -526,28 +526,28 @@ public class MasterManager : MonoBehaviour {
 			}
 			
 		} else if(mode == "howToPlayPicc"){
-			bool a = false;
+			bool wasPressed = false;
 			if(isTouch){
 				for(int i = 0; i < Input.touches.Length; i++){
 					if(Input.touches[i].phase == TouchPhase.Began){
-						a = true;
+						wasPressed = true;
 					}
 				}
 			} else {
 				if(Input.GetButtonDown("GoRight")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("GoLeft")){
-					a = true;
+					wasPressed = true;
 				}
 				
 				if(Input.GetButtonDown("Jump")){
-					a = true;
+					wasPressed = true;
 				}
 			}
 			
-			if(a){
+			if(wasPressed){
 				mode = "bonusPiccPlay";
 				Progress.sawHowToPlayPicc = true;
 				PlayerPrefs.SetInt("sawHowToPlayPicc", 1);
@@ -642,8 +642,8 @@ public class MasterManager : MonoBehaviour {
 	void startBonusRound(){
 		currentScore = 0f;
 		
-		int a = UnityEngine.Random.Range(0, 2);
-		if(a == 0){
+		int bonusType = UnityEngine.Random.Range(0, 2);
+		if(bonusType == 0){
 			GameEventManager.TriggerBonusFTStart();
 		} else {
 			GameEventManager.TriggerBonusPiccStart();
@@ -782,7 +782,7 @@ public class MasterManager : MonoBehaviour {
 	IEnumerator GetSubmitScore(WWW highURL){
 		yield return highURL;
 		
-		if(highURL.error == null){;
+		if(highURL.error == null){
 			
 			Debug.Log("request completed!: " + highURL.text);
 		} else {
@@ -833,7 +833,7 @@ public class MasterManager : MonoBehaviour {
 		}
     }
 
-	//Reports score fot leaderboard id
+	//Reports score for leaderboard id
 	public static void ReportScore (long score, string leaderboardID) {
 		if(useGameCenter){
 	        Debug.Log("Reporting score " + score + " on leaderboard " + leaderboardID);

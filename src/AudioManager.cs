@@ -31,7 +31,7 @@ public class AudioManager : MonoBehaviour {
         almaMater = sources[13] as AudioSource;
         snareDrum = sources[14] as AudioSource;
         trombone = sources[15] as AudioSource;
-        picc = new AudioSource[28];
+        picc = new AudioSource[piccNames.Length];
         // Piccolo notes start at slot 16, so picc[0] is sources[16].
         for (int i=0; i<picc.Length; i++) {
             picc[i] = sources[16+i] as AudioSource;

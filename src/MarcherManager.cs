@@ -54,9 +54,9 @@ public class MarcherManager : MonoBehaviour {
 		rows=new List<Transform>();
 		// Fills the pool with one row per sequence entry, then hides them all. This also advances
 		// rowsUsed, which RoundStart resets.
-		for(int r=0;r<16;r++)
+		for(int r=0;r<rowTypes.Length;r++)
 		{
-			spawnRow(rowSpacing*(float)r+(4f*rowSpacing));
+			spawnRow(rowSpacing*r+(4f*rowSpacing));
 		}
 
 		for(int i=0;i<rows.Count;i++)
@@ -100,10 +100,10 @@ public class MarcherManager : MonoBehaviour {
 
 		for(int r=0;r<numRows;r++)
 		{
-			spawnRow(rowSpacing*(float)r+(4f*rowSpacing));
+			spawnRow(rowSpacing*r+(4f*rowSpacing));
 		}
 
-		farthestZ=rowSpacing*(float)(numRows-1)+(4f*rowSpacing);
+		farthestZ=rowSpacing*(numRows-1)+(4f*rowSpacing);
 
 	}
 

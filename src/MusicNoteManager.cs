@@ -39,8 +39,8 @@ public class MusicNoteManager : MonoBehaviour {
 		// of destroyed.
 		if(notes != null){
 			for(int i = 0; i < notes.Count; i++){
-				MusicNote micNote = notes[i].GetComponent("MusicNote") as MusicNote;
-				micNote.remove();
+				MusicNote musicNote = notes[i].GetComponent("MusicNote") as MusicNote;
+				musicNote.remove();
 			}
 		} else {
 			notes = new List<Transform>();
@@ -64,8 +64,8 @@ public class MusicNoteManager : MonoBehaviour {
 		// A new set spawns only when no live note is still ahead of the spawn distance, so sets
 		// never overlap.
 		for(int i = 0; i < notes.Count && !hasNote; i++){
-			MusicNote micNote = notes[i].GetComponent("MusicNote") as MusicNote;
-			if(micNote.isAlive){
+			MusicNote musicNote = notes[i].GetComponent("MusicNote") as MusicNote;
+			if(musicNote.isAlive){
 				if(notes[i].transform.position.z > DrumMajorRun.distRun + spawnDist){
 					hasNote = true;	
 				}
@@ -144,10 +144,10 @@ public class MusicNoteManager : MonoBehaviour {
 		// The first inactive note found is reused; a new one is instantiated only when every note
 		// is in use.
 		for(int i = 0; i < notes.Count && !foundDead; i++){
-			MusicNote micNote = notes[i].GetComponent("MusicNote") as MusicNote;
-			if(!micNote.isAlive){
+			MusicNote musicNote = notes[i].GetComponent("MusicNote") as MusicNote;
+			if(!musicNote.isAlive){
 				foundDead = true;
-				micNote.reset();
+				musicNote.reset();
 				Vector3 temp = notes[i].position;
 				temp.x = xPos + noteOffsetX;
 				temp.y = noteOffsetY;
@@ -167,10 +167,10 @@ public class MusicNoteManager : MonoBehaviour {
 	
 	public static void removeNotesAfter(float maxZ){
 		for(int i = 0; i < notes.Count; i++){
-			MusicNote micNote = notes[i].GetComponent("MusicNote") as MusicNote;
-			if(micNote.isAlive){
+			MusicNote musicNote = notes[i].GetComponent("MusicNote") as MusicNote;
+			if(musicNote.isAlive){
 				if(notes[i].transform.position.z > maxZ){
-					micNote.remove();
+					musicNote.remove();
 				}
 			}
 		}

@@ -11,7 +11,7 @@ public class Progress {
 	public static bool sawHowToPlayFT; // ditto
 	public static bool sawHowToPlayPicc;
 
-	public static string shadows; // "shadows", "no shadows", "not set"
+	public static string shadows; // "on", "off", "not set"
 	public static string playerID;
 	
 	/// <summary>

@@ -6,7 +6,7 @@ public class PiccNote : Object {
 	public bool isAlive;
 	public bool wasPlayed;
 	
-	public int frame; //frame: 1-16
+	public int frame; //frame: 1-5
 	public float yPos;
 	public float animTime;
 

@@ -49,10 +49,10 @@ public class Play
     }
 
     /// <summary>
-    /// Runs the round to its flip, flips, and continues from the round-complete screen to what
-    /// comes next; false when the game ends on the way.
+    /// Runs the round to its flip, flips, and waits for the round-complete screen; false when the
+    /// game ends on the way.
     /// </summary>
-    public bool NextRound()
+    public bool FinishRound()
     {
         if (!Drive(() => MasterManager.mode != "run", 40) || MasterManager.mode != "flip")
         {
@@ -62,6 +62,18 @@ public class Play
         Press(KeyCode.UpArrow);
         Engine.Frame();
         Until(() => MasterManager.mode == "roundComplete", 10);
+        return true;
+    }
+
+    /// <summary>
+    /// Finishes the round and continues from the round-complete screen to what comes next.
+    /// </summary>
+    public bool NextRound()
+    {
+        if (!FinishRound())
+        {
+            return false;
+        }
         Do("wait 1", "click Continue");
         Until(() => MasterManager.mode == "run" || MasterManager.mode.StartsWith("howToPlay"), 8);
         return true;

@@ -113,32 +113,22 @@ public class RunTests
         Assert.Equal((int)Mathf.Round(MasterManager.currentScore), MasterManager.totalScore);
     }
 
-    /// <summary>
-    /// Runs the round to its flip, flips, and waits for the round-complete screen.
-    /// </summary>
-    private static void FinishRound(Play p)
-    {
-        p.Dodge(() => MasterManager.mode == "flip", 40);
-        p.Do("wait 2.1", "press Jump");
-        p.Until(() => MasterManager.mode == "roundComplete", 10);
-    }
-
     [Fact]
     public void ContinueStartsAFasterLongerRoundAndEveryThirdRoundABonusRoundComesFirst()
     {
         Play p = new Play(2).StartRun();
-        FinishRound(p);
+        Assert.True(p.FinishRound(), MasterManager.mode);
         Assert.Equal(10, MarcherManager.rowsInThisRound);
         p.Do("wait 1", "click Continue");
         p.Until(() => MasterManager.mode == "run", 8);
         Assert.Equal(2, MasterManager.numRounds);
         Assert.Equal(12, MarcherManager.rowsInThisRound);
         Assert.Equal(2.6f, Play.Runner.maxVel.z, 3);
-        FinishRound(p);
+        Assert.True(p.FinishRound(), MasterManager.mode);
         p.Do("press Space");
         p.Until(() => MasterManager.mode == "run", 8);
         Assert.Equal(3, MasterManager.numRounds);
-        FinishRound(p);
+        Assert.True(p.FinishRound(), MasterManager.mode);
         int total = MasterManager.totalScore;
         p.Do("press Jump");
         p.Until(() => MasterManager.mode == "fadeInBonusFT" || MasterManager.mode == "fadeInBonusPicc", 3);
@@ -213,7 +203,7 @@ public class RunTests
         Assert.NotEmpty(FootballerManager.footballers);
         Assert.All(FootballerManager.footballers, t => Assert.Equal("snowman", t.GetComponent<Footballer>().footballerType));
         Assert.Contains(" x 2", p.Screen);
-        FinishRound(p);
+        Assert.True(p.FinishRound(), MasterManager.mode);
         int score = (int)Mathf.Round(MasterManager.currentScore);
         Assert.Equal((int)Mathf.Round(score * MasterManager.multiplier * 2), MasterManager.totalScore);
         p.Do("wait 1");
